@@ -14,6 +14,7 @@ public class Quit : MonoBehaviour {
 	
 	void OnMouseUp()
 	{
+		Time.timeScale=1;
 		Application.LoadLevel("MainMenu");
 
 	}
