@@ -35,8 +35,7 @@ namespace UnityEngine
 				{
 					copy.transform = t;
 					t.children = new List<Transform>();
-					t.parent = parent;
-					parent?.children.Add(t);
+					t.SetParent(parent);
 				}
 			}
 			foreach (var child in source.transform.children)
@@ -135,7 +134,7 @@ namespace UnityEngine
 		public void SetParent(Transform parent)
 		{
 			this.parent = parent;
-			parent.children.Add(this);
+			parent?.children.Add(this);
 		}
 
 		public void Translate(Vector3 translation) => localPosition += translation;
