@@ -77,8 +77,7 @@ public static class Program
 	static GameObject Obj(string name, float x, float y, GameObject parent = null, string tag = "Untagged")
 	{
 		var g = new GameObject(name) { tag = tag };
-		if (parent != null)
-			g.transform.SetParent(parent.transform);
+		g.transform.SetParent(parent?.transform);
 		g.transform.localPosition = new Vector3(x, y, 0);
 		return g;
 	}
@@ -101,8 +100,8 @@ public static class Program
 		return g;
 	}
 
-	static Texture2D Tex(string name) { return new Texture2D { name = name }; }
-	static Texture2D[] Frames(string name, int count) { return Enumerable.Range(0, count).Select(i => Tex(name + " " + i)).ToArray(); }
+	static Texture2D Tex(string name) => new Texture2D { name = name };
+	static Texture2D[] Frames(string name, int count) => Enumerable.Range(0, count).Select(i => Tex(name + " " + i)).ToArray();
 
 	static void MainMenu()
 	{
