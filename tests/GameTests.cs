@@ -89,8 +89,12 @@ public class GameTests
 		Program.Wait(0.4f);
 		Input.Release("Fire1");
 		Assert.Equal(shots + 1, AudioSource.played.Count);
-		Program.Wait(1);
+		Program.Wait(0.8f);
+		Assert.Equal("hand 2", Shows("Hand"));
+		Program.Wait(0.2f);
 		Assert.Equal("hand 0", Shows("Hand"));
+		Tap("Fire1", 3);
+		Assert.Equal(shots + 6, AudioSource.played.Count);
 	}
 
 	[Fact]
@@ -229,5 +233,7 @@ public class GameTests
 		Assert.Equal("laugh 0", Shows("ThiefLaugh"));
 		Program.Wait(1.05f);
 		Assert.Equal("laugh 2", Shows("ThiefLaugh"));
+		Program.Wait(1);
+		Assert.Equal("laugh 0", Shows("ThiefLaugh"));
 	}
 }

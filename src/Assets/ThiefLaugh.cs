@@ -6,20 +6,22 @@ public class ThiefLaugh : MonoBehaviour {
 	public Texture2D[] laugh;
 	// Use this for initialization
 	void Start () {
-	
+		StartCoroutine(thiefLaugh());
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		StartCoroutine(thiefLaugh());
 		
 	}
 	
 	IEnumerator thiefLaugh() 
 	{
+	while(true)
+	{
 	renderer.material.mainTexture = laugh[0];
 	yield return new WaitForSeconds(1.0f);
 	renderer.material.mainTexture = laugh[2];
 	yield return new WaitForSeconds(1.0f);
+	}
 	}
 }

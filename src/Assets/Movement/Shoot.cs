@@ -45,9 +45,9 @@ public class Shoot : MonoBehaviour {
 		Vector3 Bullet_Position = new Vector3(transform.position.x+10, transform.position.y+15,transform.position.z);
         Instantiate(Bullet_pref, Bullet_Position, Quaternion.identity);
 		nextShot = Time.time + fireRate;
+		StartCoroutine(wait());
 		}
 		}
-		 StartCoroutine(wait());
 		}
 
 }
@@ -57,6 +57,7 @@ public class Shoot : MonoBehaviour {
 	yield return new WaitForSeconds(1.0f);
 	while(currentFrame >=0)
 	{
+	yield return new WaitForSeconds(_fbs);
 	renderer.material.mainTexture = PoliceHand[currentFrame];
 	currentFrame--;
 	}
